@@ -123,6 +123,7 @@ namespace BrewControl
             this.Text = "Controller";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Device_FormClosing);
             this.Load += new System.EventHandler(this.Device_Load);
+            this.Move += new System.EventHandler(this.Device_Moved);
             this.ResumeLayout(false);
         }
         #endregion
