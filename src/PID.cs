@@ -102,6 +102,9 @@ namespace BrewControl
         int i = 0;
         private void timer1_Tick(object sender, EventArgs e)
         {
+            // The output is published every period, so whatever reads this device finds it alive;
+            // while there is no process value to sample, the last output is held.
+            ComponentValues.Value = Model.Output;
             // Without a process input entry there is nothing to sample; the model and outputs stay
             // untouched.
             if (InputValues == null || !InputValues.ContainsKey(ProcessInputKey))
@@ -460,7 +463,9 @@ namespace BrewControl
         /// </summary>
         private void splitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
         {
-            int height = splitContainer1.Panel1.Height;
+            // The splitter distance is the top panel's height; Mono reports a panel's Height as 0
+            // until the panel is shown.
+            int height = splitContainer1.SplitterDistance;
             if (height < 50) // completely hidden
             {
                 SetTuning(TuningStyle.Hidden);
