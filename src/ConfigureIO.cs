@@ -211,6 +211,9 @@ namespace BrewControl
             this.Name = "ConfigureIO";
             this.Text = "ConfigureIO";
             this.Activated += new System.EventHandler(this.Form_Enter);
+            // Under Mono a panel in the dock panel gets neither Enter nor Activated; it is shown
+            // when its tab is chosen.
+            this.VisibleChanged += new System.EventHandler(this.Form_Enter);
             this.Load += new System.EventHandler(this.ConfigureIO_Load);
             this.ResumeLayout(false);
         }
