@@ -11,7 +11,7 @@ namespace BrewControl
     /// </summary>
     public class ComponentInfo : IControlComponent, IEquatable<ComponentInfo>
     {
-        public enum DeviceClass { Controller, Simulator, Sensor, Load, ValueController, None }
+        public enum DeviceClass { Controller, Simulator, Sensor, Load, ValueController }
         public enum InterfaceType { Bidirectional, Input, Output }
 
         private DeviceClass _devicetype;

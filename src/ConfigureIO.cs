@@ -38,10 +38,11 @@ namespace BrewControl
         private void ConfigureIO_Load(object sender, EventArgs e)
         {
             ParentForm = (parentForm)TopLevelControl;
-            // Controllers list device outputs as candidate sources, devices list controller
-            // outputs, and simulators may take any device that has an output.
+            // Controllers list device outputs, and those of controllers for a cascade, as candidate
+            // sources, devices list controller outputs, and simulators may take any device that
+            // has an output.
             var ControllerList = ParentForm.DeviceRegister.Values.Where((C) => C.Device == ComponentInfo.DeviceClass.Controller);
-            var DeviceList = ParentForm.DeviceRegister.Values.Where((C) => C.Device != ComponentInfo.DeviceClass.None && C.Device != ComponentInfo.DeviceClass.Simulator);
+            var DeviceList = ParentForm.DeviceRegister.Values.Where((C) => C.Device != ComponentInfo.DeviceClass.Controller && C.Device != ComponentInfo.DeviceClass.Simulator);
             var SimulatorList = ParentForm.DeviceRegister.Values.Where((C) => C.Device == ComponentInfo.DeviceClass.Simulator);
             var ControllerListOut = ControllerList.Where(D => D.HasOutput);
             var DeviceListOut = DeviceList.Where(D => D.HasOutput);
@@ -54,7 +55,7 @@ namespace BrewControl
 
             foreach (var Device in ControllerList)
             {
-                AddDeviceNode(DeviceListOut, Device);
+                AddDeviceNode(DeviceListOut.Concat(ControllerListOut), Device);
             }
             foreach (var Device in DeviceList)
             {
@@ -70,8 +71,10 @@ namespace BrewControl
             controlsCount = ParentForm.LoadedDevices.Count;
             controlInvalidated = false;
 
-            // The handlers are removed again once a change is detected, and a reload adds them
-            // back, so they are never attached twice.
+            // The handlers are removed again once a change is detected or the panel is disposed, and
+            // a reload adds them back, removing them first, so they are never attached twice.
+            ParentForm.dockPanel1.ContentRemoved -= new EventHandler<DockContentEventArgs>(ContentChange);
+            ParentForm.dockPanel1.ContentAdded -= new EventHandler<DockContentEventArgs>(ContentChange);
             ParentForm.dockPanel1.ContentRemoved += new EventHandler<DockContentEventArgs>(ContentChange);
             ParentForm.dockPanel1.ContentAdded += new EventHandler<DockContentEventArgs>(ContentChange);
         }
@@ -186,6 +189,11 @@ namespace BrewControl
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && ParentForm != null)
+            {
+                ParentForm.dockPanel1.ContentRemoved -= new EventHandler<DockContentEventArgs>(ContentChange);
+                ParentForm.dockPanel1.ContentAdded -= new EventHandler<DockContentEventArgs>(ContentChange);
             }
             base.Dispose(disposing);
         }

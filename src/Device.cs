@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using WeifenLuo.WinFormsUI.Docking;
@@ -171,11 +172,15 @@ namespace BrewControl
                 ParentForm = (parentForm)TopLevelControl;
             }
 
-            // Each call adds these handlers again. Repeated calls from a ComponentValuesChanged
-            // event will stack subscriptions.
+            // Removed before they are added, so the calls from a ComponentValuesChanged event never
+            // stack subscriptions.
+            this.ComponentValues.InputAddressChanged -= new EventHandler(InputListValues_Changed);
             this.ComponentValues.InputAddressChanged += new EventHandler(InputListValues_Changed);
+            this.ComponentValues.NameChanged -= new EventHandler(OutputValues_NameChanged);
             this.ComponentValues.NameChanged += new EventHandler(OutputValues_NameChanged);
+            this.ComponentValues.SampleRateChanged -= new EventHandler(ComponentValues_SampleRateChanged);
             this.ComponentValues.SampleRateChanged += new EventHandler(ComponentValues_SampleRateChanged);
+            this.ComponentValuesChanged -= new EventHandler(Device_ComponentValuesChanged);
             this.ComponentValuesChanged += new EventHandler(Device_ComponentValuesChanged);
             this.OutputValues_NameChanged(this, new EventArgs());
             // The interval comes from SampleRate; a Windows Forms Timer throws when the interval
@@ -207,12 +212,14 @@ namespace BrewControl
         #region Event OnComponentValuesChanged.InputListValues_Changed
         /// <summary>
         /// Keeps InputValues in line with the input list: sources found in the register are added
-        /// or replaced, and missing ones are removed.
+        /// or replaced, and missing ones, or inputs no longer in the list, are removed.
         /// </summary>
         private void InputListValues_Changed(object sender, EventArgs e)
         {
             if (ParentForm == null)
                 return;
+            foreach (var InputID in InputValues.Keys.Where(K => !this.ComponentValues.InputAddressList.Contains(new DeviceInput(K))).ToList())
+                InputValues.Remove(InputID);
             foreach (var Source in this.ComponentValues.InputAddressList)
             {
                 if (ParentForm.DeviceRegister.ContainsKey(Source.SourceDevice))

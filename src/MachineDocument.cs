@@ -97,13 +97,12 @@ namespace BrewControl
         /// </summary>
         public bool Save()
         {
-            if (!Directory.Exists(DirectoryName) || String.IsNullOrEmpty(Filename))
+            if (String.IsNullOrEmpty(Filename) || !Directory.Exists(DirectoryName))
                 return false;
 
             // An existing file at this path is overwritten.
-            StreamWriter s = new StreamWriter(this.FullPathName);
-            MachineDocument.serializer.Serialize(s, this);
-            s.Close();
+            using (StreamWriter s = new StreamWriter(this.FullPathName))
+                MachineDocument.serializer.Serialize(s, this);
             return true;
         }
         /// <summary>

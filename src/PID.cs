@@ -37,7 +37,7 @@ namespace BrewControl
         {
             InitializeComponent();
 
-            if (ComponentValues == null || !(components is PIDInfo))
+            if (ComponentValues == null || !(ComponentValues is PIDInfo))
                 ComponentValues = new PIDInfo();
 
             InitializePID();
@@ -52,7 +52,9 @@ namespace BrewControl
 
         public void InitializePID()
         {
-            // Stopped while settings are reloaded; it is restarted only in PID_Load.
+            // Stopped while settings are reloaded, and running again afterwards if it ran before;
+            // it is first started in PID_Load.
+            bool Sampling = SampleTimer.Enabled;
             SampleTimer.Enabled = false;
             _Values = (PIDInfo)ComponentValues;
 
@@ -61,7 +63,8 @@ namespace BrewControl
             _Values.SetInput(SetPointInputKey);
 
             // Reloading runs again whenever the settings object changes, so the model and text
-            // boxes always reflect the current settings.
+            // boxes always reflect the current settings. Removed first, so reloads never stack it.
+            ComponentValuesChanged -= PID_ComponentValuesChanged;
             ComponentValuesChanged += PID_ComponentValuesChanged;
 
             ComponentValues.AssemblyName = GetType().AssemblyQualifiedName;
@@ -92,6 +95,7 @@ namespace BrewControl
             graph.yMin = 0;
             // The timer interval is taken from the stored sample period.
             SampleTimer.Interval = _Values.SamplePeriod;
+            SampleTimer.Enabled = Sampling;
         }
 
         void PID_ComponentValuesChanged(object sender, EventArgs e)

@@ -37,6 +37,7 @@ namespace BrewControl.Tests
                 var B = Ui.AddPid(Window);
                 B.ComponentValues.Name = "Kettle";
                 var Panel = Open(Window);
+                Assert.Equal(2, Components(Panel).Length);
 
                 Sources(PvNode(Panel, A.ComponentValues)).SelectedItem = B.ComponentValues;
                 Assert.Equal(B.ComponentValues.ComponentAddress, A.ComponentValues.InputAddressList.Single(I => I.InputID == PID.ProcessInputKey).SourceDevice);
@@ -59,6 +60,18 @@ namespace BrewControl.Tests
                 var Added = Ui.AddPid(Window);
                 Open(Window);
                 Assert.Contains(Components(Panel), Node => Node.Tag == Added.ComponentValues);
+            }
+        }
+
+        [Fact]
+        public void AClosedTreeNoLongerFollowsThePanels()
+        {
+            using (var Window = Ui.MainWindow())
+            {
+                var Panel = Open(Window);
+                Panel.DockHandler.Close();
+                Ui.AddPid(Window);
+                Assert.False(Panel.controlInvalidated);
             }
         }
     }

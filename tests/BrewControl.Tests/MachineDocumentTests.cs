@@ -67,6 +67,7 @@ namespace BrewControl.Tests
                 Assert.Equal("New Machine Document", Window.Document.DocumentName);
                 Assert.Equal("New Machine Document", Window.Text);
 
+                Assert.False(new MachineDocument().Save());
                 Ui.AddPid(Window);
                 Assert.False(Window.SaveDocument(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "Machine.xml")));
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -61,6 +62,39 @@ namespace BrewControl.Tests
 
                 Panel.ComponentValues.SetInput(PID.SetPointInputKey, Guid.Empty);
                 Assert.True(Ui.PumpUntil(() => { Pv.Value = 1; return !Box.ReadOnly; }));
+            }
+        }
+
+        [Fact]
+        public void AnInputTakenOffTheListIsNoLongerRead()
+        {
+            using (var Window = Ui.MainWindow())
+            {
+                var Panel = Ui.AddPid(Window);
+                Panel.ComponentValues.SetInput(PID.SetPointInputKey, Source(Window).ComponentAddress);
+                Assert.True(Panel.InputValues.ContainsKey(PID.SetPointInputKey));
+
+                Panel.ComponentValues.InputAddressList.Remove(new DeviceInput(PID.SetPointInputKey));
+                Panel.ComponentValues.SetInput(PID.ProcessInputKey, "PV");
+                Assert.False(Panel.InputValues.ContainsKey(PID.SetPointInputKey));
+            }
+        }
+
+        [Fact]
+        public void NewSettingsReloadALoadedPanelOnceAndItKeepsSampling()
+        {
+            using (var Window = Ui.MainWindow())
+            {
+                var Panel = Ui.AddPid(Window);
+                for (int n = 0; n < 3; n++)
+                    Panel.ComponentValues = new PIDInfo { P = 2, D = 0, Setpoint = 5 };
+                var Handlers = (Delegate)typeof(Device).GetField("ComponentValuesChanged", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Panel);
+                Assert.Equal(2, Handlers.GetInvocationList().Length);
+
+                var Pv = Source(Window);
+                Panel.ComponentValues.SetInput(PID.ProcessInputKey, Pv.ComponentAddress);
+                Assert.True(Ui.PumpUntil(() => { Pv.Value = 3; return Ui.Text(Panel, "PVTextBox") == "3"; }));
+                Assert.Equal("4", Ui.Text(Panel, "OutputTextBox"));
             }
         }
 
