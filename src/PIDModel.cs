@@ -67,22 +67,16 @@ namespace BrewControl
         /// </summary>
         public void addSample(Double pv)
         {
-            while (!(samples.Count < _Settings.IntegrationWindow)) samples.Dequeue();
+            while (samples.Count >= _Settings.IntegrationWindow) samples.Dequeue();
             _error = SP - pv;
-            Double Error = _error;
-            samples.Enqueue(Error);
+            samples.Enqueue(_error);
             _Pv = pv;
             // The integral is rebuilt from the whole window on each call rather than accumulated,
             // so old errors age out. With a window of 500 it is the sum of the last 500 errors.
             _integral = 0;
-            Double _weight = (100.0 - _output) / 100.0 * _Settings.IntegrationWindow;
-            int i = 0;
             foreach (Double item in samples)
             {
-                Double _item = item;
-                _integral += _item;
-                
-                i++;
+                _integral += item;
             }
             // Dt is SamplePeriod in seconds, so 100 ms gives 0.1. On the first call _preError is
             // 0, so the derivative is the full error divided by Dt.
