@@ -7,7 +7,7 @@ namespace BrewControl
 {
     public partial class PID : Device
     {
-        public static string ProcessInputKey = "PrimaryKey";
+        public static string ProcessInputKey = PrimaryDeviceInputKey;
         public static string SetPointInputKey = "SP";
 
         private PIDInfo _Values;
@@ -69,9 +69,6 @@ namespace BrewControl
 
             ComponentValues.AssemblyName = GetType().AssemblyQualifiedName;
             ComponentValues.TypeName = GetType().FullName;
-
-            if (Model == null)
-                Model = null;
 
             // A fresh model is built from the current settings on every reload.
             Model = new PIDModel(_Values);
@@ -209,48 +206,47 @@ namespace BrewControl
             else
                 return;
 
-            double Val = 1;
             double conversion = 1;
 
             TrackBar TrackBar = null;
 
-            double dummy;
+            double Val;
 
             // Dispatches on the control name, so renaming a text box in the designer silently
             // drops it from this handler.
             switch (TB.Name)
             {
                 case "KpTextBox":
-                    dummy = _Values.P;
+                    Val = _Values.P;
                     TrackBar = KpBar;
                     // Gains use two decimal places on the bar: a bar value of 150 means a gain of
                     // 1.5, and the bar spans -500 to 500.
                     conversion = 100;
                     break;
                 case "KiTextBox":
-                    dummy = _Values.I;
+                    Val = _Values.I;
                     TrackBar = KiBar;
                     conversion = 100;
                     break;
                 case "KdTextBox":
-                    dummy = _Values.D;
+                    Val = _Values.D;
                     TrackBar = KdBar;
                     conversion = 100;
                     break;
 
                 case "WindowTextBox":
-                    dummy = _Values.IntegrationWindow;
+                    Val = _Values.IntegrationWindow;
                     TrackBar = WindowBar;
                     break;
 
                 case "SampleTextBox":
-                    dummy = _Values.SamplePeriod;
+                    Val = _Values.SamplePeriod;
                     TrackBar = SampleBar;
                     break;
 
                 // The set point has no bar, so only the text is put back.
                 case "SetPointTextBox":
-                    dummy = Model.SP;
+                    Val = Model.SP;
                     break;
 
                 default:
@@ -262,49 +258,49 @@ namespace BrewControl
             // reset to it and the bad text is discarded.
             if (double.TryParse(TB.Text, out parsed))
             {
-                dummy = parsed;
+                Val = parsed;
                 switch (TB.Name)
                 {
                     case "KpTextBox":
-                        _Values.P = dummy;
-                        dummy = _Values.P;
+                        _Values.P = Val;
+                        Val = _Values.P;
                         break;
                     case "KiTextBox":
-                        _Values.I = dummy;
-                        dummy = _Values.I;
+                        _Values.I = Val;
+                        Val = _Values.I;
                         break;
                     case "KdTextBox":
-                        _Values.D = dummy;
-                        dummy = _Values.D;
+                        _Values.D = Val;
+                        Val = _Values.D;
                         break;
 
                     case "WindowTextBox":
                         // Window and sample period are whole numbers; the text is rounded before
                         // storing.
-                        _Values.IntegrationWindow = (int)Math.Round(dummy);
-                        dummy = _Values.IntegrationWindow;
+                        _Values.IntegrationWindow = (int)Math.Round(Val);
+                        Val = _Values.IntegrationWindow;
                         break;
 
                     case "SampleTextBox":
-                        _Values.SamplePeriod = (int)Math.Round(dummy);
-                        dummy = _Values.SamplePeriod;
+                        _Values.SamplePeriod = (int)Math.Round(Val);
+                        Val = _Values.SamplePeriod;
                         // The timer interval follows the stored sample period so the tick rate
                         // matches what the model uses.
-                        SampleTimer.Interval = (int)Math.Round(dummy);
+                        SampleTimer.Interval = _Values.SamplePeriod;
                         break;
 
                     case "SetPointTextBox":
-                        Model.SP = dummy;
-                        dummy = Model.SP;
+                        Model.SP = Val;
+                        Val = Model.SP;
                         break;
                 }
             }
             if (TrackBar != null)
-                TrackBar.Value = Math.Max(TrackBar.Minimum, Math.Min(TrackBar.Maximum, (int)Math.Round(dummy * conversion)));
+                TrackBar.Value = Math.Max(TrackBar.Minimum, Math.Min(TrackBar.Maximum, (int)Math.Round(Val * conversion)));
             // Shows the value as stored, so a rounded window or sample period (12.6 becomes 13) is
             // visible to the user.
-            if (TB.Text != dummy.ToString())
-                TB.Text = dummy.ToString();
+            if (TB.Text != Val.ToString())
+                TB.Text = Val.ToString();
         }
 
         public override void Device_FormClosing(Object sender, FormClosingEventArgs e)
@@ -477,13 +473,13 @@ namespace BrewControl
             }
             else if (height < 100) // two row
             {
-                tableLayoutPanel1.ColumnStyles[0].Width = 0; ;
+                tableLayoutPanel1.ColumnStyles[0].Width = 0;
                 SetTuning(TuningStyle.Hidden);
                 SetControl(Controlstyle.twoRow);
             }
             else if (height < 150) // three row
             {
-                tableLayoutPanel1.ColumnStyles[0].Width = 0; ;
+                tableLayoutPanel1.ColumnStyles[0].Width = 0;
                 SetTuning(TuningStyle.Hidden);
                 SetControl(Controlstyle.threeRow);
             }
