@@ -168,21 +168,20 @@ namespace BrewControl
             }
             else
             {
-                var TopLevelControl = this.TopLevelControl;
-                ParentForm = (parentForm)TopLevelControl;
+                ParentForm = (parentForm)this.TopLevelControl;
             }
 
             // Removed before they are added, so the calls from a ComponentValuesChanged event never
             // stack subscriptions.
             this.ComponentValues.InputAddressChanged -= new EventHandler(InputListValues_Changed);
             this.ComponentValues.InputAddressChanged += new EventHandler(InputListValues_Changed);
-            this.ComponentValues.NameChanged -= new EventHandler(OutputValues_NameChanged);
-            this.ComponentValues.NameChanged += new EventHandler(OutputValues_NameChanged);
+            this.ComponentValues.NameChanged -= new EventHandler(ComponentValues_NameChanged);
+            this.ComponentValues.NameChanged += new EventHandler(ComponentValues_NameChanged);
             this.ComponentValues.SampleRateChanged -= new EventHandler(ComponentValues_SampleRateChanged);
             this.ComponentValues.SampleRateChanged += new EventHandler(ComponentValues_SampleRateChanged);
             this.ComponentValuesChanged -= new EventHandler(Device_ComponentValuesChanged);
             this.ComponentValuesChanged += new EventHandler(Device_ComponentValuesChanged);
-            this.OutputValues_NameChanged(this, new EventArgs());
+            this.ComponentValues_NameChanged(this, new EventArgs());
             // The interval comes from SampleRate; a Windows Forms Timer throws when the interval
             // is zero or negative.
             this.SampleTimer.Interval = this.ComponentValues.SampleRate;
@@ -240,7 +239,7 @@ namespace BrewControl
         }
         #endregion
         #region Event OnComponentValuesChanged.Name_Changed
-        private void OutputValues_NameChanged(object sender, EventArgs e)
+        private void ComponentValues_NameChanged(object sender, EventArgs e)
         {
             this.Name = this.ComponentValues.Name;
             this.Text = this.ComponentValues.Name;

@@ -115,8 +115,7 @@ namespace BrewControl
             {
                 try
                 {
-                    Object d = MachineDocument.serializer.Deserialize(s);
-                    return (MachineDocument)d;
+                    return (MachineDocument)MachineDocument.serializer.Deserialize(s);
                 }
                 catch (Exception)
                 {
@@ -128,18 +127,18 @@ namespace BrewControl
         /// On failure the out value is a blank document rather than null, so callers can always use
         /// it. The path is recorded only on success.
         /// </summary>
-        static internal bool TryReadFile(String p, out MachineDocument _LoadedDocument)
+        static internal bool TryReadFile(String p, out MachineDocument LoadedDocument)
         {
             MachineDocument D = MachineDocument.ReadFile(p);
             if (D == null)
             {
-                _LoadedDocument = new MachineDocument();
+                LoadedDocument = new MachineDocument();
                 return false;
             }
             else
             {
-                _LoadedDocument = D;
-                _LoadedDocument.FullPathName = p;
+                LoadedDocument = D;
+                LoadedDocument.FullPathName = p;
                 return true;
             }
         }
