@@ -84,7 +84,7 @@ namespace BrewControl
         /// box carries the node in Tag, so the selection handler can walk back up to the owning
         /// device.
         /// </summary>
-        private void AddDeviceNode(IEnumerable<ComponentInfo> CD, ComponentInfo Device)
+        private void AddDeviceNode(IEnumerable<ComponentInfo> SourceList, ComponentInfo Device)
         {
             var DeviceNode = new TreeNode();
             DeviceNode.Tag = Device;
@@ -103,7 +103,7 @@ namespace BrewControl
                     var DeviceSourceBox = new ToolStripComboBox();
                     // Listing Empty first lets the user unwire an input.
                     DeviceSourceBox.Items.Add(ComponentInfo.Empty);
-                    DeviceSourceBox.Items.AddRange(CD.ToArray());
+                    DeviceSourceBox.Items.AddRange(SourceList.ToArray());
 
                     DeviceSourceBox.ComboBox.DisplayMember = "Name";
                     DeviceSourceBox.ComboBox.ValueMember = "ComponentAddress";
@@ -203,11 +203,11 @@ namespace BrewControl
             this.DeviceTree = new System.Windows.Forms.TreeView();
             this.SuspendLayout();
             // 
-            // controllerTree
+            // DeviceTree
             // 
             this.DeviceTree.Dock = System.Windows.Forms.DockStyle.Fill;
             this.DeviceTree.Location = new System.Drawing.Point(0, 0);
-            this.DeviceTree.Name = "controllerTree";
+            this.DeviceTree.Name = "DeviceTree";
             this.DeviceTree.Size = new System.Drawing.Size(193, 278);
             this.DeviceTree.TabIndex = 1;
 

@@ -14,7 +14,7 @@ namespace BrewControl.Tests
 
         private static TreeNode[] Components(ConfigureIO Panel)
         {
-            return Ui.Find<TreeView>(Panel, "controllerTree").Nodes.Cast<TreeNode>().ToArray();
+            return Ui.Find<TreeView>(Panel, "DeviceTree").Nodes.Cast<TreeNode>().ToArray();
         }
 
         /// <summary>The PV node of the component, and the source list that right-clicking it opens.</summary>
