@@ -73,8 +73,7 @@ namespace BrewControl
 
             // The handlers are removed again once a change is detected or the panel is disposed, and
             // a reload adds them back, removing them first, so they are never attached twice.
-            ParentForm.dockPanel1.ContentRemoved -= new EventHandler<DockContentEventArgs>(ContentChange);
-            ParentForm.dockPanel1.ContentAdded -= new EventHandler<DockContentEventArgs>(ContentChange);
+            StopFollowingPanels();
             ParentForm.dockPanel1.ContentRemoved += new EventHandler<DockContentEventArgs>(ContentChange);
             ParentForm.dockPanel1.ContentAdded += new EventHandler<DockContentEventArgs>(ContentChange);
         }
@@ -139,10 +138,15 @@ namespace BrewControl
                 deviceCount = ParentForm.DeviceRegister.Values.Count;
                 controlsCount = ParentForm.LoadedDevices.Count;
 
-                ParentForm.dockPanel1.ContentRemoved -= new EventHandler<DockContentEventArgs>(ContentChange);
-                ParentForm.dockPanel1.ContentAdded -= new EventHandler<DockContentEventArgs>(ContentChange);
+                StopFollowingPanels();
                 controlInvalidated = true;
             }
+        }
+
+        private void StopFollowingPanels()
+        {
+            ParentForm.dockPanel1.ContentRemoved -= new EventHandler<DockContentEventArgs>(ContentChange);
+            ParentForm.dockPanel1.ContentAdded -= new EventHandler<DockContentEventArgs>(ContentChange);
         }
 
         private void Form_Enter(object sender, EventArgs e)
@@ -191,10 +195,7 @@ namespace BrewControl
                 components.Dispose();
             }
             if (disposing && ParentForm != null)
-            {
-                ParentForm.dockPanel1.ContentRemoved -= new EventHandler<DockContentEventArgs>(ContentChange);
-                ParentForm.dockPanel1.ContentAdded -= new EventHandler<DockContentEventArgs>(ContentChange);
-            }
+                StopFollowingPanels();
             base.Dispose(disposing);
         }
 
